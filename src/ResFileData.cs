@@ -54,7 +54,7 @@ namespace ResToCode {
         public bool ReadFile() {
             try {
                 // Returns false on any failure; callers get no exception detail.
-                var reader = new ResXResourceReader(Filename);
+                using var reader = new ResXResourceReader(Filename);
                 var iter = reader.GetEnumerator();
                 while (iter.MoveNext()) {
                     // Any duplicate key makes Dictionary.Add throw, so the whole read reports
